@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+/// <summary>
+/// Level 17: three enemies at start, then up to two waves of two at random spawn points.
+/// </summary>
+public class Level17Controller : MonoBehaviour {
+
+	public GameObject newPosition;
+	public GameObject[] allEnemiesPositions;
+	GameObject lvlHandler;
+	GameObject myPlayer;
+
+	public GameObject myEnemy;
+	public GameObject myEnem22;
+	int[] arr = {};
+	int hightestV = 0;
+	GameObject generationPoint;
+	int totalEnemiesGenerated = 0;
+
+	void Start () {
+		totalEnemiesGenerated = 0;
+		hightestV = 1;
+		lvlHandler = GameObject.Find ("LevelHandler");
+		// Needs an active "LevelHandler" object with a LevelHandler component.
+		myPlayer = lvlHandler.GetComponent<LevelHandler> ().Player;
+		myPlayer.transform.position = newPosition.transform.position;
+		myPlayer.transform.rotation = newPosition.transform.rotation;
+		Instantiate (myEnemy, allEnemiesPositions [0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy, allEnemiesPositions [1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy, allEnemiesPositions [2].transform.position, Quaternion.identity);
+		// Polls every 0.5 seconds, starting after 2 seconds.
+		InvokeRepeating ("EnemyGenerator", 2, 0.5f);
+	}
+	
+
+	void Update () {
+	}
+
+	void EnemyGenerator() {
+		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
+		// A cap of 2 waves of two gives at most 4 extra enemies.
+		if (nesto.Length < 2 & totalEnemiesGenerated < 2) {
+			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length -1)].transform.position, Quaternion.identity);
+			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length - 1)].transform.position, Quaternion.identity);
+			totalEnemiesGenerated++;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+/// <summary>
+/// Level 27 has no setup, so it spawns nothing and leaves the player where it is.
+/// </summary>
+public class Level27Controller : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

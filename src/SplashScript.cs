@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class SplashScript : MonoBehaviour {
+
+	public Image filler;
+	void Start () {
+
+		StartCoroutine (LevelLoading());
+	}
+	
+	void Update () {
+	
+	}
+
+	private IEnumerator LevelLoading(){
+		// Loads the next scene in build order in the background; filler follows progress from 0 to
+		// 1 each frame.
+		var asynv = Application.LoadLevelAsync (Application.loadedLevel+1);
+		while (!asynv.isDone) {
+			var vv=asynv.progress*100;
+			int x=(int)vv;
+			filler.fillAmount=asynv.progress;
+			yield return 0;
+		}
+	}
+}
