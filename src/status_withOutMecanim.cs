@@ -18,14 +18,14 @@ public class status_withOutMecanim : MonoBehaviour {
 	Text headShotLabel;
 	public string[] deathAnimationName ;
 	public string []getHitAnimationName;
-	SoundPlayerScript soundObj;
+	SoundHandler soundObj;
 	ScoreScript scoreObj;
 	Animation anim;
 	// Use this for initialization
 	void Start () {
 	levelHandlerObj = GameObject.Find("LevelHandler");
 	headShotLabel = levelHandlerObj.GetComponent<LevelHandler>().HeadShotLabel;
-	soundObj = levelHandlerObj.GetComponent<SoundPlayerScript>();
+	soundObj = levelHandlerObj.GetComponent<SoundHandler>();
 	scoreObj = levelHandlerObj.GetComponent<ScoreScript>();
 	anim = transform.root.gameObject.GetComponent<Animation>();
 	agent = transform.root.gameObject.GetComponent<NavMeshAgent>();
