@@ -2,8 +2,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// rightArrowNo is static, so both arrow buttons share it and it keeps its value across scene
-/// loads.
+/// rightArrowNo is static, so both arrow buttons share it; SelectionHandler.Start sets it back to 0
+/// each time the level selection opens.
 /// </summary>
 public class ArrowButtons : MonoBehaviour {
 	private GameObject lvlHandler;

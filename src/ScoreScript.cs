@@ -91,7 +91,6 @@ public class ScoreScript : MonoBehaviour {
 		// ClearedLevels only moves forward; replaying an earlier level does not lower it.
 		if(totalLevelsCleared <= currentLevelNumber){
 			PlayerPrefs.SetInt("ClearedLevels",currentLevelNumber);
-			PlayerPrefs.SetInt("SelectedLevel",currentLevelNumber+1);
 		}
 	}
 	void ShowIntersertialAdds(){

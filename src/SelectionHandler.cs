@@ -10,19 +10,21 @@ public class SelectionHandler : MonoBehaviour {
 	public GameObject[] allLocks;
 	public Text loadingSp;
 	void Start () {
+		// The page count starts at 0 each time the level selection opens.
+		rightArrowNo=0;
+		ArrowButtons.rightArrowNo=0;
 		// A value of n clears locks 0 to n, so with nothing cleared the first level is open; n
 		// must stay below allLocks.Length.
 		int Cleaeredlevels=PlayerPrefs.GetInt("ClearedLevels",0);
 		EnableAllClearLevels(Cleaeredlevels);  //To unlock cleared levels
 
-		// Music is read as a string here; any value other than "True" or "False" leaves the volume
-		// unchanged.
-		string MusicButton=PlayerPrefs.GetString("MusicValue","True");
+		// Music is read as the float that the menu stores, 1 (on) or 0 (off); a missing key counts as on.
+		float MusicButton=PlayerPrefs.GetFloat("MusicValue",1);
 
-		if(MusicButton=="True"){
+		if(MusicButton==1){
 			GetComponent<AudioSource>().volume=1;
 		}
-		else if(MusicButton=="False"){
+		else if(MusicButton==0){
 			GetComponent<AudioSource>().volume=0;
 		}
 	
