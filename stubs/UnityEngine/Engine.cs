@@ -342,7 +342,7 @@ namespace UnityEngine {
 		public static float time { get { return (float)Engine.now; } }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public static class Input {
 		internal static readonly HashSet<KeyCode> pending = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();

@@ -13,7 +13,6 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static readonly Vector3 zero = new Vector3(0, 0, 0), up = new Vector3(0, 1, 0), right = new Vector3(1, 0, 0), forward = new Vector3(0, 0, 1);
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -76,7 +75,6 @@ namespace UnityEngine {
 			float k = MathF.Sqrt(1 + f.z - r.x - u.y) * 2;
 			return new Quaternion((f.x + r.z) / k, (f.y + u.z) / k, k / 4, (r.y - u.x) / k);
 		}
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 	}
 
 	public struct Color {
@@ -88,8 +86,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random generator = new System.Random();
-		public static void InitState(int seed) { generator = new System.Random(seed); }
+		static readonly System.Random generator = new System.Random();
 		/// <summary>An int from min up to max, max left out; min when the two are equal.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
 	}

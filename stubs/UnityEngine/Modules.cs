@@ -54,8 +54,7 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		public bool useGravity = true;
 		public float drag, angularDrag = 0.05f;
-		public Vector3 velocity, angularVelocity;
-		Vector3 force, torque;
+		Vector3 velocity, angularVelocity, force, torque;
 		public void AddForce(Vector3 force, ForceMode mode) { this.force += force; }
 		public void AddTorque(Vector3 torque, ForceMode mode) { this.torque += torque; }
 		internal void Simulate(float dt) {

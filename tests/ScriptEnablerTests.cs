@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class StandInTests {
+public class ScriptEnablerTests {
 	[Fact]
 	public void ScriptEnablerStartsLevel2WhichPlacesThePlayerAndSpawnsItsWave() {
 		Engine.Reset();
