@@ -187,12 +187,20 @@ public class JobTests {
 		status_withOutMecanim nearest = Enemies().OrderBy(e => e.transform.position.z).First().GetComponent<status_withOutMecanim>();
 		Do("send btnFire OnClick");
 		Assert.Equal(75, nearest.hp);
+		GameObject tap = new GameObject("btnFire");
+		tap.AddComponent<ButtonClicks>();
+		Do("wait 0.2");
+		tap.SendMessage("OnClick");
+		Assert.Equal(50, nearest.hp);
 		Do("send LevelHandler Shoot true", "wait 0.2", "send LevelHandler Shoot false");
-		Assert.True(nearest.hp < 75);
+		Assert.True(nearest.hp < 50);
 		Do("send btnSwitchGun OnClick");
 		Assert.True(Shown("Shotgun") && !Shown("M24"));
 		Do("send LevelHandler GunSwtich");
 		Assert.True(Shown("M24") && !Shown("Shotgun"));
+		tap.name = "btnSwitchGun";
+		tap.SendMessage("OnClick");
+		Assert.True(Shown("Shotgun"));
 	}
 
 	[Fact]
@@ -262,6 +270,8 @@ public class JobTests {
 		Assert.True(Get<ScoreScript>("LevelHandler").isMissionFailed);
 		Assert.Matches("AdMob interstitial shown|Unity ad shown", Do("wait 5.5"));
 		Assert.True(Shown("FailedPanel") && !Shown("HudPanel"));
+		Do("send btnRetry OnClick");
+		Assert.True(Application.loadedLevel == 3 && !Shown("FailedPanel") && Shown("HudPanel"));
 	}
 
 	[Fact]
@@ -278,6 +288,8 @@ public class JobTests {
 		Assert.Equal(19, PlayerPrefs.GetInt("ClearedLevels", 0));
 		Assert.Matches("AdMob interstitial shown|Unity ad shown", Do("wait 1.5"));
 		Assert.True(Shown("MissionCompletePanel"));
+		Do("send btnHome OnClick");
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -301,8 +313,9 @@ public class JobTests {
 		Assert.Equal(20, PlayerPrefs.GetInt("SelectedLevel", 0));
 		Do("send btnPause OnClick", "wait 0.1", "send btnReplay OnClick", "wait 0.1");
 		Assert.True(Shown("HudPanel") && Time.timeScale == 1);
-		Do("send LevelHandler Home", "wait 0.1");
+		Do("send LevelHandler Pause", "wait 1.1", "send LevelHandler Home");
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
