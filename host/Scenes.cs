@@ -37,8 +37,9 @@ public static class Scenes {
 
 	static void Splash() {
 		GameObject splash = Make("Splash");
-		splash.AddComponent<SplashScript>().filler = Make("Filler", splash).AddComponent<Image>();
-		splash.GetComponent<SplashScript>().filler.fillAmount = 0;
+		Image filler = Make("Filler", splash).AddComponent<Image>();
+		filler.fillAmount = 0;
+		splash.AddComponent<SplashScript>().filler = filler;
 	}
 
 	static void Menu() {
