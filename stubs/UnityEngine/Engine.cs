@@ -95,11 +95,10 @@ namespace UnityEngine {
 			} else if (obj is Component c) { c.gameObject.components.Remove(c); c.destroyed = true; }
 		}
 		/// <summary>Calls a script's method; an exception is printed, as Unity's console would, and play goes on.</summary>
-		internal static object Call(object target, MethodInfo m, object[] args) {
-			try { return m.Invoke(target, m.GetParameters().Length == 0 ? null : args); }
+		internal static void Call(object target, MethodInfo m, object[] args) {
+			try { m.Invoke(target, m.GetParameters().Length == 0 ? null : args); }
 			catch (TargetInvocationException e) { Report(e.InnerException); }
 			catch (ArgumentException e) { Report(e); }
-			return null;
 		}
 		internal static void Report(Exception e) {
 			Console.WriteLine(e.GetType().Name + ": " + e.Message + " (" + e.StackTrace?.Split('\n')[0].Trim() + ")");
