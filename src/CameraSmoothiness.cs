@@ -33,14 +33,14 @@ public class CameraSmoothiness : MonoBehaviour
 	void Update()
 	{
 		if(!isPositionChanged){
-			// Movement is along x, but the stop limits of -60 and 210 test z.
-			if(transform.position.z>=-60){
+			// The drift stops at x -60 going left and at x 210 going right.
+			if(transform.position.x>=-60){
 				Vector3 gg=new Vector3(-0.01f,0,0);
 				transform.position+=gg;
 			}
 		}
 		else if(isPositionChanged){
-			if(transform.position.z<=210){
+			if(transform.position.x<=210){
 				Vector3 gg=new Vector3(0.01f,0,0);
 				transform.position+=gg;
 			}

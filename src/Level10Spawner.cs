@@ -26,10 +26,9 @@ public class Level10Spawner : MonoBehaviour {
 		myPlayer.transform.position = newPosition.transform.position;
 		myPlayer.transform.rotation = newPosition.transform.rotation;
 		
-		// The exclusive int upper bound means the last prefab in myEnemy is never spawned.
-		Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allEnemiesPositions[0].transform.position,Quaternion.identity);
-		Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allEnemiesPositions[1].transform.position,Quaternion.identity);
-		Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allEnemiesPositions[2].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allEnemiesPositions[0].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allEnemiesPositions[1].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allEnemiesPositions[2].transform.position,Quaternion.identity);
 		
 		InvokeRepeating("EnemyGenerator",2,0.5f);
 	}
@@ -46,8 +45,8 @@ public class Level10Spawner : MonoBehaviour {
 		// At most three refills of two, so six extra enemies beyond the first three.
 		if(allEnemies.Length <2 && totalEnemiesGenerated <3) {
 			
-			Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allEnemiesPositions[3].transform.position,Quaternion.identity);
-			Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allEnemiesPositions[4].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allEnemiesPositions[3].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allEnemiesPositions[4].transform.position,Quaternion.identity);
 			
 			totalEnemiesGenerated++;
 			

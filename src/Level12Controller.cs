@@ -30,9 +30,9 @@ public class Level12Controller : MonoBehaviour {
 		myPlayer = lvlHandler.GetComponent<LevelHandler> ().Player;
 		myPlayer.transform.position = newPosition.transform.position;
 		myPlayer.transform.rotation = newPosition.transform.rotation;
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [2].transform.position, Quaternion.identity);
 		// Polls every 0.5 seconds, starting after 2 seconds.
 		InvokeRepeating ("EnemyGenerator", 2, 0.5f);
 	}
@@ -45,8 +45,8 @@ public class Level12Controller : MonoBehaviour {
 		// Only active objects tagged "Enemy" count toward the threshold.
 		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
 		if (nesto.Length < 2) {
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [3].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
 			// Stops polling, so this wave is spawned only once.
 			CancelInvoke ("EnemyGenerator");
 		}

@@ -45,8 +45,8 @@ public class Level17Controller : MonoBehaviour {
 		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
 		// A cap of 2 waves of two gives at most 4 extra enemies.
 		if (nesto.Length < 2 & totalEnemiesGenerated < 2) {
-			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length -1)].transform.position, Quaternion.identity);
-			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length - 1)].transform.position, Quaternion.identity);
+			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length)].transform.position, Quaternion.identity);
+			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length)].transform.position, Quaternion.identity);
 			totalEnemiesGenerated++;
 		}
 	}

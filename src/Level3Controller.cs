@@ -29,8 +29,8 @@ public class Level3Controller : MonoBehaviour {
 		myPlayer = lvlHandler.GetComponent<LevelHandler> ().Player;
 		myPlayer.transform.position = newPosition.transform.position;
 		myPlayer.transform.rotation = newPosition.transform.rotation;
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [1].transform.position, Quaternion.identity);
 		// Checks sooner and more often than other levels: first after 1 second, then every 0.4
 		// seconds.
 		InvokeRepeating ("EnemyGenerator", 1, 0.4f);
@@ -45,9 +45,9 @@ public class Level3Controller : MonoBehaviour {
 		if (nesto.Length < 2 && totalEnemiesGenerated < 2) {
 			// The counter is raised before spawning, so two waves give at most 6 extra enemies.
 			totalEnemiesGenerated++;
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [2].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [3].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [4].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [2].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [4].transform.position, Quaternion.identity);
 		}
 	}
 }

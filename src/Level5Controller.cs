@@ -29,9 +29,9 @@ public class Level5Controller : MonoBehaviour {
 		myPlayer = lvlHandler.GetComponent<LevelHandler> ().Player;
 		myPlayer.transform.position = newPosition.transform.position;
 		myPlayer.transform.rotation = newPosition.transform.rotation;
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [2].transform.position, Quaternion.identity);
 		// Polls every 0.5 seconds, starting after 2 seconds.
 		InvokeRepeating ("EnemyGenerator", 2, 0.5f);
 	}
@@ -44,9 +44,9 @@ public class Level5Controller : MonoBehaviour {
 		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Counts only active objects tagged "Enemy", and needs at least five spawn points.
 		if (nesto.Length < 2) {
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [3].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [4].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0, myEnemy.Length - 1)], allEnemiesPositions [2].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [4].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [2].transform.position, Quaternion.identity);
 			// Cancelling makes the wave fire once.
 			CancelInvoke ("EnemyGenerator");
 		}

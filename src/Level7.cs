@@ -23,9 +23,9 @@ public class Level7 : MonoBehaviour {
 		myPlayer = lvlHandler.GetComponent<LevelHandler> ().Player;
 		myPlayer.transform.position = newPosition.transform.position;
 		myPlayer.transform.rotation = newPosition.transform.rotation;
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[2].transform.position, Quaternion.identity);
 		// The enemy count is checked first after 2 s, then every 0.5 s until the point-3 wave
 		// spawns.
 		InvokeRepeating ("EnemyGenerator", 2, 0.5f);
@@ -37,8 +37,8 @@ public class Level7 : MonoBehaviour {
 	void EnemyGenerator(){
 		GameObject[] myEnemyChecker=GameObject.FindGameObjectsWithTag ("Enemy");
 		if(myEnemyChecker.Length<2){
-			Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[3].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[3].transform.position, Quaternion.identity);
 			
 			// Cancelling here means the point-3 wave spawns only once.
 			CancelInvoke ("EnemyGenerator");
@@ -46,8 +46,8 @@ public class Level7 : MonoBehaviour {
 		}
 	}
 	void EE(){
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[4].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[4].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[4].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[4].transform.position, Quaternion.identity);
 	
 	}
 }

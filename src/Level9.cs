@@ -22,9 +22,9 @@ public class Level9 : MonoBehaviour {
 		myPlayer = lvlHandler.GetComponent<LevelHandler> ().Player;
 		myPlayer.transform.position = newPosition.transform.position;
 		myPlayer.transform.rotation = newPosition.transform.rotation;
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[0].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[1].transform.position, Quaternion.identity);
-		Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[2].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[0].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[1].transform.position, Quaternion.identity);
+		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[2].transform.position, Quaternion.identity);
 		InvokeRepeating ("EnemyGenerator", 2, 0.5f);
 	}
 
@@ -36,8 +36,8 @@ public class Level9 : MonoBehaviour {
 		// totalEnemiesGenerated counts waves, not enemies: three waves of two allow at most six
 		// extra enemies.
 		if(myEnemyChecker.Length<2 && totalEnemiesGenerated<3){
-			Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[3].transform.position, Quaternion.identity);
-			Instantiate (myEnemy[Random.Range(0,myEnemy.Length-1)], allEnemiesPositions[3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[3].transform.position, Quaternion.identity);
+			Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[3].transform.position, Quaternion.identity);
 			totalEnemiesGenerated++;
 		}
 	}

@@ -45,6 +45,7 @@ public class LevelHandler : MonoBehaviour {
 	}
 
 	public void Resume(){
+		CancelInvoke ("TimeSc");
 		Time.timeScale=1;
 		Player.GetComponent<FPSInputController>().enabled=true;
 		gunView.SetActive(true);

@@ -52,6 +52,7 @@ public class PlayerHealth : MonoBehaviour {
 		else if(healthValue<=0){
 			
 			print ("player health end");
+			healthBar.GetComponent<Image> ().fillAmount=0;
 			
 			AudioListener.volume=0;
 			scoreObj.isMissionFailed=true;

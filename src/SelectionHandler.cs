@@ -13,8 +13,7 @@ public class SelectionHandler : MonoBehaviour {
 		// The page count starts at 0 each time the level selection opens.
 		rightArrowNo=0;
 		ArrowButtons.rightArrowNo=0;
-		// A value of n clears locks 0 to n, so with nothing cleared the first level is open; n
-		// must stay below allLocks.Length.
+		// A value of n clears locks 0 to n, so with nothing cleared the first level is open.
 		int Cleaeredlevels=PlayerPrefs.GetInt("ClearedLevels",0);
 		EnableAllClearLevels(Cleaeredlevels);  //To unlock cleared levels
 
@@ -35,7 +34,7 @@ public class SelectionHandler : MonoBehaviour {
 	}
 
 	private void EnableAllClearLevels(int noOfLevelsClear){
-		for(int i=0;i<=noOfLevelsClear;i++){
+		for(int i=0;i<=noOfLevelsClear && i<allLocks.Length;i++){
 			allLocks[i].SetActive(false);
 		}
 	}

@@ -49,10 +49,8 @@ public class status_withOutMecanim : MonoBehaviour {
 
 		velositydamage = velosity;
 		///Play Animation adcording to health and Random too
-			if(hp > 200){
-				// The int Random.Range upper bound is exclusive, so the last clip in the array is
-				// never picked.
-				anim.Play(getHitAnimationName[Random.Range(0,getHitAnimationName.Length-1)]);
+			if(hp > 0){
+				anim.Play(getHitAnimationName[Random.Range(0,getHitAnimationName.Length)]);
 			}
 			
 			
@@ -93,7 +91,7 @@ public class status_withOutMecanim : MonoBehaviour {
 	
 	public void Dead(int index)
 	{
-		anim.CrossFade(deathAnimationName[Random.Range(0,deathAnimationName.Length-1)]);
+		anim.CrossFade(deathAnimationName[Random.Range(0,deathAnimationName.Length)]);
 		// Untagging removes the body from every Enemy count, which ends attacks and lets the
 		// level-complete check see fewer enemies.
 		transform.root.gameObject.tag = "Untagged";
@@ -114,7 +112,7 @@ public class status_withOutMecanim : MonoBehaviour {
 		// A head-shot kill adds 10 score and shows the label.
 		headShotLabel.text = "+10 Headshot";
 		scoreObj.myScore+=10;
-		anim.CrossFade(deathAnimationName[Random.Range(0,deathAnimationName.Length-1)]);
+		anim.CrossFade(deathAnimationName[Random.Range(0,deathAnimationName.Length)]);
 		transform.root.gameObject.tag = "Untagged";
 		if(type == Navmeshh.Attach)
 			{

@@ -106,6 +106,9 @@ public class JobTests {
 		Assert.Equal(4, Get<SelectionHandler>("LevelHandler").allLocks.Count(l => !l.activeSelf));
 		Assert.True(Shown("4") && !Get<SelectionHandler>("LevelHandler").allLocks[3].activeSelf && Get<SelectionHandler>("LevelHandler").allLocks[4].activeSelf);
 		Assert.Equal(1, Get<AudioSource>("LevelHandler").volume);
+		Open(2, () => { PlayerPrefs.SetInt("ClearedLevels", 30); PlayerPrefs.SetFloat("MusicValue", 0); });
+		Do("wait 0.1");
+		Assert.True(Get<SelectionHandler>("LevelHandler").allLocks.All(l => !l.activeSelf) && Get<AudioSource>("LevelHandler").volume == 0);
 	}
 
 	[Fact]
@@ -301,6 +304,8 @@ public class JobTests {
 		Do("wait 0.1", "send btnResume OnClick");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(!Shown("PausePanel") && Shown("HudPanel") && Shown("M24"));
+		Do("send LevelHandler Pause", "wait 0.5", "send LevelHandler Resume", "wait 1");
+		Assert.Equal(1, Time.timeScale);
 		Do("send LevelHandler Pause");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Shown("PausePanel"));

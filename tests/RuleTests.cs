@@ -63,6 +63,29 @@ public class RuleTests {
 		Assert.Equal(total, seen);
 	}
 
+	[Theory]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	[InlineData(6)]
+	[InlineData(7)]
+	[InlineData(9)]
+	[InlineData(10)]
+	[InlineData(12)]
+	public void TheLastEnemyKindSpawnsToo(int level) {
+		GameObject crawler = Engine.MakePrefab(new GameObject("Crawler"));
+		int crawlers = 0;
+		for (int i = 0; i < 12; i++) {
+			Level(level);
+			Component script = Obj("LevelHandler").GetComponent(Scenes.LevelScripts[level - 1]);
+			var kinds = script.GetType().GetField("myEnemy");
+			kinds.SetValue(script, new[] { ((GameObject[])kinds.GetValue(script))[0], crawler });
+			Do("wait 0.1");
+			crawlers += Engine.Roots().Count(g => g.name == "Crawler");
+		}
+		Assert.True(crawlers > 0);
+	}
+
 	[Fact]
 	public void RightDragPansTheMenuCamera() {
 		Open(1);
