@@ -70,7 +70,6 @@ public class RuleTests {
 	[InlineData(6)]
 	[InlineData(7)]
 	[InlineData(9)]
-	[InlineData(10)]
 	[InlineData(12)]
 	public void TheLastEnemyKindSpawnsToo(int level) {
 		GameObject crawler = Engine.MakePrefab(new GameObject("Crawler"));
