@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Runtime;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 
 
