@@ -35,14 +35,12 @@ public class CameraSmoothiness : MonoBehaviour
 		if(!isPositionChanged){
 			// The drift stops at x -60 going left and at x 210 going right.
 			if(transform.position.x>=-60){
-				Vector3 gg=new Vector3(-0.01f,0,0);
-				transform.position+=gg;
+				transform.position+=new Vector3(-0.01f,0,0);
 			}
 		}
 		else if(isPositionChanged){
 			if(transform.position.x<=210){
-				Vector3 gg=new Vector3(0.01f,0,0);
-				transform.position+=gg;
+				transform.position+=new Vector3(0.01f,0,0);
 			}
 		}
 		if (Input.GetMouseButtonDown(0))

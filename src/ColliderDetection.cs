@@ -40,7 +40,6 @@ public class ColliderDetection : MonoBehaviour {
             // as an enemy.
             if (hit2.transform.root.tag == "Enemy")
             {
-                RectTransform pos = whiteCrossHair.GetComponent<RectTransform>();
                 whiteCrossHair.color = Color.red;
 
                

@@ -16,7 +16,7 @@ public class EnemySight : MonoBehaviour {
         RaycastHit hit;
         Vector3 newVector = player.transform.position - transform.position;
 
-        float angle = Vector3.Angle(transform.forward, (player.transform.position - transform.position));
+        float angle = Vector3.Angle(transform.forward, newVector);
         if (Physics.Raycast(transform.position, newVector, out hit))
         {
             print(hit.collider.name);

@@ -34,7 +34,6 @@ public class LevelbuttonClicks : MonoBehaviour {
 	}
 
 	private void ShowIntersertialAdds(){
-		AdmobVNTIS_Interstitial ss=new AdmobVNTIS_Interstitial();
-		ss.showInterstitial ();
+		new AdmobVNTIS_Interstitial().showInterstitial ();
 	}
 }

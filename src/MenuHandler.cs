@@ -123,7 +123,6 @@ public class MenuHandler : MonoBehaviour {
 		Advertisement.Show ();
 	}
 	private void ShowAdmob(){
-		AdmobVNTIS_Interstitial ss=new AdmobVNTIS_Interstitial();
-		ss.showInterstitial ();
+		new AdmobVNTIS_Interstitial().showInterstitial ();
 	}
 }

@@ -40,14 +40,9 @@ public class PlayerHealth : MonoBehaviour {
 	public void DecreasePlayerHealth(float v){
 		healthValue = healthValue - v;
 		
-		float fillStatus=healthBar.GetComponent<Image> ().fillAmount;
 		if(healthValue>0){
 			PlayerHitImage.SetActive(true);
 			healthBar.GetComponent<Image> ().fillAmount=healthValue;
-			
-			float v2=healthValue;
-			
-			int valuee=(int)(v2*100);
 		}
 		else if(healthValue<=0){
 			

@@ -99,8 +99,7 @@ public class ScoreScript : MonoBehaviour {
 		if(addVal == 7){
 			StartCoroutine(ShowUnityAd());
 		}else{
-		AdmobVNTIS_Interstitial newInterstitial = new AdmobVNTIS_Interstitial();
-		newInterstitial.showInterstitial();
+		new AdmobVNTIS_Interstitial().showInterstitial();
 		}
 	}
 	void ScoreScheker(){

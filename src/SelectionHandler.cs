@@ -70,7 +70,6 @@ public class SelectionHandler : MonoBehaviour {
 		Application.LoadLevel(Application.loadedLevel-1);
 	}
 	private void ShowIntersertialAdds(){
-		AdmobVNTIS_Interstitial ss=new AdmobVNTIS_Interstitial();
-		ss.showInterstitial ();
+		new AdmobVNTIS_Interstitial().showInterstitial ();
 	}
 }

@@ -19,8 +19,6 @@ public class SplashScript : MonoBehaviour {
 		// 1 each frame.
 		var asynv = Application.LoadLevelAsync (Application.loadedLevel+1);
 		while (!asynv.isDone) {
-			var vv=asynv.progress*100;
-			int x=(int)vv;
 			filler.fillAmount=asynv.progress;
 			yield return 0;
 		}

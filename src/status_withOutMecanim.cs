@@ -44,8 +44,6 @@ public class status_withOutMecanim : MonoBehaviour {
 		}
 		hp -= damage;
 
-		
-		float tempDamage = (hp / 100f / 3f);
 
 		velositydamage = velosity;
 		///Play Animation adcording to health and Random too
@@ -72,8 +70,6 @@ public class status_withOutMecanim : MonoBehaviour {
 		}
 		hp -= damage;
 
-		
-		float tempDamage = (hp / 100f / 3f);
 
 		velositydamage = velosity;
 			
@@ -133,7 +129,7 @@ public class status_withOutMecanim : MonoBehaviour {
 		if(allEnemies.Length >0){
 			int genValue = Random.Range(2,allEnemies.Length+7);
 			if(genValue == 5){
-					Instantiate(Resources.Load("med_kit") as GameObject,transform.position,Quaternion.identity);
+					Instantiate(Resources.Load("med_kit"),transform.position,Quaternion.identity);
 				}
 		}
 	}
