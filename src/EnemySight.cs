@@ -14,10 +14,10 @@ public class EnemySight : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         RaycastHit hit;
-        Vector3 newVector = player.transform.position - transform.position;
+        Vector3 toPlayer = player.transform.position - transform.position;
 
-        float angle = Vector3.Angle(transform.forward, newVector);
-        if (Physics.Raycast(transform.position, newVector, out hit))
+        float angle = Vector3.Angle(transform.forward, toPlayer);
+        if (Physics.Raycast(transform.position, toPlayer, out hit))
         {
             print(hit.collider.name);
             Debug.DrawLine(transform.position, hit.point);

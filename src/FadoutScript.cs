@@ -17,7 +17,7 @@ public class FadoutScript : MonoBehaviour {
         Color tempColor = myTexture.GetComponent<Image>().color;
         tempColor.a = 1;
         myTexture.GetComponent<Image>().color = tempColor;
-        Invoke("SS",1);
+        Invoke("StartFade",1);
         Invoke("DisableMee",2);
 
     }
@@ -43,7 +43,7 @@ public class FadoutScript : MonoBehaviour {
         }
     }
 
-  void SS(){
+  void StartFade(){
    
        StartCoroutine( Fade());
   }

@@ -16,7 +16,7 @@ public class FadoutTexttScript : MonoBehaviour {
         Color tempColor = GetComponent<Text>().color;
         tempColor.a = 1;
         GetComponent<Text>().color = tempColor;
-        Invoke("FF", 1);
+        Invoke("StartFade", 1);
         Invoke("DisableMee",2);
 
     }
@@ -41,7 +41,7 @@ public class FadoutTexttScript : MonoBehaviour {
         }
     }
 
-  void FF(){
+  void StartFade(){
    
        StartCoroutine( Fade());
   }

@@ -41,9 +41,9 @@ public class Level11Controller : MonoBehaviour {
 	void EnemyGenerator() {
 		// Counts only active objects tagged "Enemy", so prefabs must carry that tag to hold back
 		// new waves.
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Each wave adds two, so the cap of 2 allows at most 4 extra enemies.
-		if (nesto.Length < 2 && totalEnemiesGenerated < 2) {
+		if (allEnemies.Length < 2 && totalEnemiesGenerated < 2) {
 			Instantiate (myEnem22, allEnemiesPositions [3].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions [4].transform.position, Quaternion.identity);
 			totalEnemiesGenerated++;

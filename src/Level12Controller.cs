@@ -42,8 +42,8 @@ public class Level12Controller : MonoBehaviour {
 
 	void EnemyGenerator() {
 		// Only active objects tagged "Enemy" count toward the threshold.
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
-		if (nesto.Length < 2) {
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		if (allEnemies.Length < 2) {
 			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
 			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
 			// Stops polling, so this wave is spawned only once.

@@ -42,8 +42,8 @@ public class Level13Controller : MonoBehaviour {
 
 	void EnemyGenerator() {
 		// The threshold counts only active objects tagged "Enemy".
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
-		if (nesto.Length < 2) {
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		if (allEnemies.Length < 2) {
 			Instantiate (myEnem22, allEnemiesPositions [3].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions [3].transform.position, Quaternion.identity);
 			// Cancelling here makes the wave fire once.

@@ -41,19 +41,19 @@ public class Level14Controller : MonoBehaviour {
 	}
 
 	void EnemyGenerator() {
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
-		if (nesto.Length < 2) {
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		if (allEnemies.Length < 2) {
 			Instantiate (myEnem22, allEnemiesPositions [2].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions [3].transform.position, Quaternion.identity);
-			// Polling stops before the delayed wave is scheduled, so EE is queued only once.
+			// Polling stops before the delayed wave is scheduled, so LastWave is queued only once.
 			CancelInvoke ("EnemyGenerator");
-			Invoke ("EE", 5);
+			Invoke ("LastWave", 5);
 		}
 	}
 	/// <summary>
 	/// Runs 5 seconds after the second wave, whatever the enemy count is then.
 	/// </summary>
-	void EE () {
+	void LastWave () {
 		Instantiate (myEnem22, allEnemiesPositions [3].transform.position, Quaternion.identity);
 		Instantiate (myEnem22, allEnemiesPositions [4].transform.position, Quaternion.identity);
 		Instantiate (myEnem22, allEnemiesPositions [4].transform.position, Quaternion.identity);

@@ -41,10 +41,10 @@ public class Level15Controller : MonoBehaviour {
 	}
 
 	void EnemyGenerator() {
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Allows a new wave while fewer than three remain, capped at 3 waves, which is 6 extra
 		// enemies.
-		if (nesto.Length < 3 && totalEnemiesGenerated < 3) {
+		if (allEnemies.Length < 3 && totalEnemiesGenerated < 3) {
 			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length)].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length)].transform.position, Quaternion.identity);
 			totalEnemiesGenerated++;

@@ -41,9 +41,9 @@ public class Level17Controller : MonoBehaviour {
 	}
 
 	void EnemyGenerator() {
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		// A cap of 2 waves of two gives at most 4 extra enemies.
-		if (nesto.Length < 2 & totalEnemiesGenerated < 2) {
+		if (allEnemies.Length < 2 & totalEnemiesGenerated < 2) {
 			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length)].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions [Random.Range(0, allEnemiesPositions.Length)].transform.position, Quaternion.identity);
 			totalEnemiesGenerated++;

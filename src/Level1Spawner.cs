@@ -51,18 +51,18 @@ public class Level1Spawner : MonoBehaviour {
 	/// Picks the genPos point farthest from the camera; ties favour later points since the check
 	/// uses &gt;=.
 	/// </summary>
-	void ss(){
+	void SpawnAtFarthestPoint(){
 		hightestV = 1;
-		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag("genPos");
-		arr = new int[allEnemies.Length];
+		GameObject[] allPoints = GameObject.FindGameObjectsWithTag("genPos");
+		arr = new int[allPoints.Length];
 		
-		for(int i = 0 ; i<allEnemies.Length ;i++){
-			float distance =	Vector3.Distance(allEnemies[i].transform.position,Camera.main.transform.position);
+		for(int i = 0 ; i<allPoints.Length ;i++){
+			float distance =	Vector3.Distance(allPoints[i].transform.position,Camera.main.transform.position);
 			arr[i] = (int)distance;
-			print(allEnemies[i].name+"d"+arr[i]);
+			print(allPoints[i].name+"d"+arr[i]);
 			if(arr[i] >= hightestV){
 				hightestV = arr[i];
-				generationPoint = allEnemies[i];
+				generationPoint = allPoints[i];
 			}
 		}
 		print("Generation Point"+generationPoint.name);

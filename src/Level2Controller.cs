@@ -40,9 +40,9 @@ public class Level2Controller : MonoBehaviour {
 	}
 
 	void EnemyGenerator() {
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Counts only active objects tagged "Enemy".
-		if (nesto.Length < 2) {
+		if (allEnemies.Length < 2) {
 			Instantiate (myEnem22, allEnemiesPositions [2].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions [3].transform.position, Quaternion.identity);
 			// Cancelling makes the wave fire once.

@@ -40,8 +40,8 @@ public class Level3Controller : MonoBehaviour {
 	}
 
 	void EnemyGenerator() {
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
-		if (nesto.Length < 2 && totalEnemiesGenerated < 2) {
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		if (allEnemies.Length < 2 && totalEnemiesGenerated < 2) {
 			// The counter is raised before spawning, so two waves give at most 6 extra enemies.
 			totalEnemiesGenerated++;
 			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [2].transform.position, Quaternion.identity);

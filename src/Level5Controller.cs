@@ -40,9 +40,9 @@ public class Level5Controller : MonoBehaviour {
 	}
 
 	void EnemyGenerator() {
-		GameObject[] nesto = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] allEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Counts only active objects tagged "Enemy", and needs at least five spawn points.
-		if (nesto.Length < 2) {
+		if (allEnemies.Length < 2) {
 			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [3].transform.position, Quaternion.identity);
 			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [4].transform.position, Quaternion.identity);
 			Instantiate (myEnemy[Random.Range(0, myEnemy.Length)], allEnemiesPositions [2].transform.position, Quaternion.identity);

@@ -42,10 +42,10 @@ public class Level7 : MonoBehaviour {
 			
 			// Cancelling here means the point-3 wave spawns only once.
 			CancelInvoke ("EnemyGenerator");
-			Invoke ("EE", 5);
+			Invoke ("LastWave", 5);
 		}
 	}
-	void EE(){
+	void LastWave(){
 		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[4].transform.position, Quaternion.identity);
 		Instantiate (myEnemy[Random.Range(0,myEnemy.Length)], allEnemiesPositions[4].transform.position, Quaternion.identity);
 	

@@ -38,13 +38,13 @@ public class Level8 : MonoBehaviour {
 			Instantiate (myEnem22, allEnemiesPositions[3].transform.position, Quaternion.identity);
 			Instantiate (myEnem22, allEnemiesPositions[3].transform.position, Quaternion.identity);
 			
-			// Stopping the check makes this wave fire once; EE then adds three more after five
+			// Stopping the check makes this wave fire once; LastWave then adds three more after five
 			// seconds, one at point 3 and two at point 4.
 			CancelInvoke ("EnemyGenerator");
-			Invoke ("EE", 5);
+			Invoke ("LastWave", 5);
 		}
 	}
-	void EE(){
+	void LastWave(){
 		Instantiate (myEnem22, allEnemiesPositions[3].transform.position, Quaternion.identity);
 		Instantiate (myEnem22, allEnemiesPositions[4].transform.position, Quaternion.identity);
 		Instantiate (myEnem22, allEnemiesPositions[4].transform.position, Quaternion.identity);

@@ -14,32 +14,32 @@ public class MenuHandler : MonoBehaviour {
 		// Cleared each time the menu loads.
 		PlayerPrefs.SetString ("WinningMassage", string.Empty);
 		// Both values are stored as floats 1 (on) or 0 (off); a missing key counts as on.
-		float v1=PlayerPrefs.GetFloat("SoundValue",1);
-		float v2=PlayerPrefs.GetFloat("MusicValue",1);
+		float soundValue=PlayerPrefs.GetFloat("SoundValue",1);
+		float musicValue=PlayerPrefs.GetFloat("MusicValue",1);
 		
-		if(v1==1){
+		if(soundValue==1){
 			SoundOnBtn.SetActive(true);
 			SoundOffBtn.SetActive(false);
 			AudioListener.volume=1;
 		}
-		else if(v1==0){
+		else if(soundValue==0){
 			SoundOnBtn.SetActive(false);
 			SoundOffBtn.SetActive(true);
 			AudioListener.volume=0;
 		}
 		
-		if(v2==1){
+		if(musicValue==1){
 			MusicOnBtn.SetActive(true);
 			MusicOffBtn.SetActive(false);
 		}
-		if(v2==0){
+		if(musicValue==0){
 			MusicOnBtn.SetActive(false);
 			MusicOffBtn.SetActive(true);
 		}
 		// Applied for any stored value, so a value that is neither 0 nor 1 sets the volume but
 		// leaves the buttons as they are in the scene.
-		AudioListener.volume=v1;
-		myAudioSource.GetComponent<AudioSource>().volume=v2;
+		AudioListener.volume=soundValue;
+		myAudioSource.GetComponent<AudioSource>().volume=musicValue;
 	}
 	void Start () {
 

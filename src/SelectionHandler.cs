@@ -18,12 +18,12 @@ public class SelectionHandler : MonoBehaviour {
 		EnableAllClearLevels(Cleaeredlevels);  //To unlock cleared levels
 
 		// Music is read as the float that the menu stores, 1 (on) or 0 (off); a missing key counts as on.
-		float MusicButton=PlayerPrefs.GetFloat("MusicValue",1);
+		float musicValue=PlayerPrefs.GetFloat("MusicValue",1);
 
-		if(MusicButton==1){
+		if(musicValue==1){
 			GetComponent<AudioSource>().volume=1;
 		}
-		else if(MusicButton==0){
+		else if(musicValue==0){
 			GetComponent<AudioSource>().volume=0;
 		}
 	

@@ -17,9 +17,9 @@ public class SplashScript : MonoBehaviour {
 	private IEnumerator LevelLoading(){
 		// Loads the next scene in build order in the background; filler follows progress from 0 to
 		// 1 each frame.
-		var asynv = Application.LoadLevelAsync (Application.loadedLevel+1);
-		while (!asynv.isDone) {
-			filler.fillAmount=asynv.progress;
+		var operation = Application.LoadLevelAsync (Application.loadedLevel+1);
+		while (!operation.isDone) {
+			filler.fillAmount=operation.progress;
 			yield return 0;
 		}
 	}
