@@ -7,7 +7,7 @@ using static Game;
 /// <summary>One test a job of shared/JOBS.md, through the host's scenes.</summary>
 public class JobTests {
 	[Fact]
-	public void J01_SplashFillerFollowsTheLoadThenTheMenuLoads() {
+	public void SplashFillerFollowsTheLoadThenTheMenuLoads() {
 		Open(0);
 		Engine.Frames(0.04f);
 		Assert.InRange(Get<Image>("Filler").fillAmount, 0.1f, 0.9f);
@@ -16,7 +16,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J02_MenuRestoresStoredSettings() {
+	public void MenuRestoresStoredSettings() {
 		Open(1, () => { PlayerPrefs.SetFloat("SoundValue", 0); PlayerPrefs.SetFloat("MusicValue", 0); PlayerPrefs.SetString("WinningMassage", "won"); });
 		Assert.True(Shown("SoundOffBtn") && !Shown("SoundOnBtn") && Shown("MusicOffBtn") && !Shown("MusicOnBtn"));
 		Assert.Equal(0, AudioListener.volume);
@@ -25,7 +25,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J03_SoundOnAndOff() {
+	public void SoundOnAndOff() {
 		Open(1);
 		Do("send MenuHandler SoundOn");
 		Assert.True(Shown("SoundOffBtn") && !Shown("SoundOnBtn"));
@@ -38,7 +38,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J04_MusicOffIsHonouredByTheLevelSelection() {
+	public void MusicOffIsHonouredByTheLevelSelection() {
 		Open(1);
 		Do("send MenuHandler MusicOn");
 		Assert.True(Shown("MusicOffBtn") && !Shown("MusicOnBtn"));
@@ -52,7 +52,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J05_PlayOpensTheLevelSelection() {
+	public void PlayOpensTheLevelSelection() {
 		Open(1);
 		Do("send MenuHandler Play", "wait 0.1");
 		Assert.Equal(2, Application.loadedLevel);
@@ -60,7 +60,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_MoreOpensTheStore() {
+	public void MoreOpensTheStore() {
 		Open(1);
 		Assert.Contains("OpenURL: https://play.google.com/store", Do("send MenuHandler More"));
 		Level(19);
@@ -69,7 +69,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J07_ExitDialogWithAdsRestartAndQuit() {
+	public void ExitDialogWithAdsRestartAndQuit() {
 		Open(1);
 		Assert.Contains("AdMob interstitial shown", Do("send MenuHandler Exit"));
 		Assert.True(Shown("ExitDialogPanel") && !Shown("MainMenuPanel"));
@@ -82,7 +82,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J08_MenuPersonWalksAwayAndTheCameraDriftsAndOrbits() {
+	public void MenuPersonWalksAwayAndTheCameraDriftsAndOrbits() {
 		Open(1);
 		Do("wait 1");
 		Assert.InRange(Obj("Person").transform.position.z, 5.9f, 6.1f);
@@ -100,7 +100,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_SelectionHidesTheLocksOfClearedLevels() {
+	public void SelectionHidesTheLocksOfClearedLevels() {
 		Open(2, () => PlayerPrefs.SetInt("ClearedLevels", 3));
 		Do("wait 0.1");
 		Assert.Equal(4, Get<SelectionHandler>("LevelHandler").allLocks.Count(l => !l.activeSelf));
@@ -112,7 +112,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_ArrowsAndHandlerTurnThePages() {
+	public void ArrowsAndHandlerTurnThePages() {
 		Open(2);
 		Do("send btnRight OnClick", "wait 0.1");
 		Assert.True(Shown("btnLeft") && !Shown("btnRight"));
@@ -127,7 +127,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_AnUnlockedLevelLoadsTheGameplayAndALockedOneDoesNothing() {
+	public void AnUnlockedLevelLoadsTheGameplayAndALockedOneDoesNothing() {
 		Open(2);
 		Assert.Equal("", Do("send 2 OnClick 2", "wait 0.1"));
 		Assert.Equal(2, Application.loadedLevel);
@@ -138,14 +138,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_BackReturnsToTheMenu() {
+	public void BackReturnsToTheMenu() {
 		Open(2);
 		Assert.Contains("AdMob interstitial shown", Do("send LevelHandler Back"));
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]
-	public void J13_EachLevelRunsItsOwnScriptAlone() {
+	public void EachLevelRunsItsOwnScriptAlone() {
 		for (int n = 1; n <= 30; n++) {
 			Level(n);
 			Do("wait 0.1");
@@ -157,7 +157,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_ZombiesWalkRunAndBite() {
+	public void ZombiesWalkRunAndBite() {
 		Level(1);
 		Do("wait 0.1");
 		GameObject zombie = Enemies()[0];
@@ -171,7 +171,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_AnimatorZombieGoesForTheCameraAndBites() {
+	public void AnimatorZombieGoesForTheCameraAndBites() {
 		Level(19);
 		GameObject zombie = new GameObject("Walker") { tag = "Enemy" };
 		zombie.transform.position = new Vector3(0, 0, 8);
@@ -184,7 +184,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_FireAndSwitchGun() {
+	public void FireAndSwitchGun() {
 		Level(1);
 		Do("wait 0.1");
 		status_withOutMecanim nearest = Enemies().OrderBy(e => e.transform.position.z).First().GetComponent<status_withOutMecanim>();
@@ -207,7 +207,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_HeadShotKillsScoreAndTheBodyGoes() {
+	public void HeadShotKillsScoreAndTheBodyGoes() {
 		Level(1);
 		Do("wait 0.1");
 		GameObject zombie = Enemies().OrderBy(e => e.transform.position.z).First();
@@ -225,7 +225,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_TerrorHitPlaysItsAudioAndPushesTheBody() {
+	public void TerrorHitPlaysItsAudioAndPushesTheBody() {
 		Level(19);
 		GameObject terror = new GameObject("Terror");
 		terror.transform.position = new Vector3(0, 1.6f, 5);
@@ -239,7 +239,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_MedKitDropsAtAZombieNowAndThen() {
+	public void MedKitDropsAtAZombieNowAndThen() {
 		Level(1);
 		Do("wait 0.1");
 		GameObject zombie = Enemies()[0];
@@ -253,7 +253,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J19_CrosshairIsRedOnANearEnemyOnly() {
+	public void CrosshairIsRedOnANearEnemyOnly() {
 		Level(1);
 		Do("wait 0.1");
 		Assert.Equal(Color.red, Get<Image>("Crosshair").color);
@@ -263,7 +263,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J20_HealthFallsAndAtZeroTheMissionFailsInSilence() {
+	public void HealthFallsAndAtZeroTheMissionFailsInSilence() {
 		Level(1);
 		Do("send Player DecreasePlayerHealth 0.25");
 		Assert.Equal(0.75f, Get<Image>("HealthBar").fillAmount, 3);
@@ -278,7 +278,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J21_WinUnlocksTheNextLevelAndShowsTheCompletePanel() {
+	public void WinUnlocksTheNextLevelAndShowsTheCompletePanel() {
 		Open(3, () => { PlayerPrefs.SetInt("SelectedLevel", 19); PlayerPrefs.SetInt("MyTotalScore", 40); });
 		Do("wait 1.1");
 		Assert.Equal("40", Get<Text>("Score").text);
@@ -296,7 +296,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J22_HudButtonsPauseResumeReplayAndHome() {
+	public void HudButtonsPauseResumeReplayAndHome() {
 		Level(19);
 		Do("send btnPause OnClick");
 		Assert.Equal(0, Time.timeScale);
@@ -324,7 +324,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J23_JumpLiftsThePlayerWhileHeld() {
+	public void JumpLiftsThePlayerWhileHeld() {
 		Level(19);
 		Do("send btnJump OnPress true", "wait 0.2");
 		Assert.True(Obj("Player").transform.position.y > 0.5f);
@@ -333,7 +333,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J24_FadesHideAndCleanUp() {
+	public void FadesHideAndCleanUp() {
 		Level(19);
 		Obj("RedBlood").SetActive(true);
 		Obj("HeadShot").SetActive(true);
@@ -356,7 +356,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J25_EnemySightSeesThePlayerInFront() {
+	public void EnemySightSeesThePlayerInFront() {
 		Level(19);
 		GameObject eye = new GameObject("Eye");
 		eye.transform.position = new Vector3(0, 1, 10);
@@ -370,7 +370,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J26_SoundHandlerPlaysItsClips() {
+	public void SoundHandlerPlaysItsClips() {
 		Level(19);
 		Do("send LevelHandler PlayEnemyFireSound", "send LevelHandler PlayEnemyDeathSound");
 		Assert.True(Played("enemy fire") && Played("enemy death") && !Played("button"));
