@@ -44,7 +44,7 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
 			// The next level comes from SelectedLevel, and the reload picks it up through
 			// ScriptEnabler in the same scene.
 			PlayerPrefs.SetInt("SelectedLevel",levelValue+1);
-			Invoke("LoadedLevelNextFrom5To6",1);
+			Invoke("LoadedLevelNext",1);
 			
 		}else if(name == "btnMore"){
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.shooter");
@@ -94,9 +94,6 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
 		m24Gunn.SetActive(false);
 	}
 	void LoadedLevelNext(){
-		Application.LoadLevel(Application.loadedLevel);
-	}
-	void LoadedLevelNextFrom5To6(){
 		Application.LoadLevel(Application.loadedLevel);
 	}
 }
