@@ -110,9 +110,10 @@ namespace UnityEngine {
 	}
 
 	public class Animator : Behaviour {
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
+		internal override void Fresh() { base.Fresh(); bools = new Dictionary<string, bool>(bools); }
 	}
 
 	public class AudioClip : Object { }
